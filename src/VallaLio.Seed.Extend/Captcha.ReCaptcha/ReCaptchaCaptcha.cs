@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.Net.Http;
+
+namespace VallaLio.Seed.Captcha.ReCaptcha
+{
+    /// <summary> Defines the <see cref="ReCaptchaCaptcha" />  </summary>
+    public class ReCaptchaCaptcha : ICaptcha
+    {
+
+        /// <summary> The verification Uri </summary>
+        private const string Uri = "https://www.google.com/recaptcha/api/verify";
+
+        /// <summary> The IsValid </summary>
+        /// <param name="values">The values<see cref="Dictionary{string, string}"/></param>
+        /// <returns>The <see cref="bool"/></returns>
+        public bool IsValid(Dictionary<string, string> values)
+        {
+            using (var client = new HttpClient())
+            {
+                var privateKey = values["PrivateKey"];
+                var remoteip = values["UserHostAddress"];
+
+                var form = new List<KeyValuePair<string, string>>()
+                {
+                    new KeyValuePair<string, string>("privatekey", privateKey),
+                    new KeyValuePair<string, string>("remoteip" , remoteip),
+                    new KeyValuePair<string, string>("challenge", values["ReCaptchaChallenge"]),
+                    new KeyValuePair<string, string>("response", values["ReCaptchaResponse"])
+                };
+
+                HttpContent postContent = new FormUrlEncodedContent(form);
+                HttpResponseMessage response = client.PostAsync(Uri, postContent).Result;
+                return response.IsSuccessStatusCode && response.Content.ReadAsStringAsync().Result.StartsWith("true");
+            }
+        }
+    }
+}
