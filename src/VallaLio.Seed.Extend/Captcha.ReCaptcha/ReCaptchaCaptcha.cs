@@ -8,7 +8,7 @@ namespace VallaLio.Seed.Captcha.ReCaptcha
     {
 
         /// <summary> The verification Uri </summary>
-        private const string Uri = "https://www.google.com/recaptcha/api/verify";
+        private static readonly string Uri = System.Environment.GetEnvironmentVariable("RECAPTCHA_VERIFY_URI") ?? "https://www.google.com/recaptcha/api/verify";
 
         /// <summary> The IsValid </summary>
         /// <param name="values">The values<see cref="Dictionary{string, string}"/></param>
