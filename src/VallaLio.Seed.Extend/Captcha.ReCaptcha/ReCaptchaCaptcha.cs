@@ -28,8 +28,7 @@ namespace VallaLio.Seed.Captcha.ReCaptcha
                     new KeyValuePair<string, string>("response", values["ReCaptchaResponse"])
                 };
 
-                HttpContent postContent = new FormUrlEncodedContent(form);
-                HttpResponseMessage response = client.PostAsync(Uri, postContent).Result;
+                HttpResponseMessage response = client.PostAsync(Uri, new FormUrlEncodedContent(form)).Result;
                 return response.IsSuccessStatusCode && response.Content.ReadAsStringAsync().Result.StartsWith("true");
             }
         }
